@@ -1,0 +1,59 @@
+namespace PelsaFen.Analysis {
+    using System;
+    using System.Diagnostics;
+    using System.Windows;
+    using System.Windows.Browser;
+
+    public partial class App : Application {
+
+        public App()
+        {
+            // Handlers are attached before InitializeComponent so they are in place before startup
+            // runs.
+            this.Startup += this.Application_Startup;
+            this.Exit += this.Application_Exit;
+            this.UnhandledException += this.Application_UnhandledException;
+
+            this.InitializeComponent();
+        }
+
+        private void Application_Startup(object sender, StartupEventArgs e) {
+
+            this.RootVisual = new MainPage();
+        }
+
+        private void Application_Exit(object sender, EventArgs e) {
+
+        }
+
+        private void Application_UnhandledException(object sender, ApplicationUnhandledExceptionEventArgs e) {
+            // If the app is running outside of the debugger then report the exception using
+            // the browser's exception mechanism. On IE this will display it a yellow alert 
+            // icon in the status bar and Firefox will display a script error.
+            if (!Debugger.IsAttached) {
+
+                // NOTE: This will allow the application to continue running after an exception has been thrown
+                // but not handled. 
+                e.Handled = true;
+                // Reporting is deferred to the dispatcher so the browser script call runs outside
+                // the exception callback.
+                Deployment.Current.Dispatcher.BeginInvoke(delegate { ReportErrorToDOM(e); });
+            }
+        }
+
+        private void ReportErrorToDOM(ApplicationUnhandledExceptionEventArgs e) {
+            try {
+                string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
+                // Double quotes become single quotes and CRLF becomes a literal \n, so the message
+                // fits inside the double-quoted JavaScript string built next.
+                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+
+                // Hands the message to the browser as a script error; any failure in doing so is
+                // swallowed.
+                System.Windows.Browser.HtmlPage.Window.Eval("throw new Error(\"Unhandled Error in Silverlight Application " + errorMsg + "\");");
+            }
+            catch (Exception) {
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace PelsaFen.Analysis.Shell.Views
+{
+    using TouchShell.Base;
+    using System.Windows.Controls;
+    using System.Windows;
+
+    public partial class SolveQuestionView : UserControl
+    {
+        public SolveQuestionView() 
+        {
+            this.InitializeComponent();
+            this.Loaded += new RoutedEventHandler(this.MainPage_Loaded);
+        }
+
+        /// <summary>
+        /// The view fills the host area less 125 px in height and 255 px in width. For example, a
+        /// 900×1280 host gives 775×1025.
+        /// </summary>
+        private void MainPage_Loaded(object sender, RoutedEventArgs e)
+        { 
+            Height = System.Windows.Application.Current.Host.Content.ActualHeight - 125;
+            Width = System.Windows.Application.Current.Host.Content.ActualWidth - 255;
+             
+            // Subscribing here means each Loaded event adds another Resized handler.
+            System.Windows.Application.Current.Host.Content.Resized += new System.EventHandler(Content_Resized);
+        }
+
+        /// <summary>
+        /// Keeps the same 125/255 margins whenever the browser window changes size.
+        /// </summary>
+        private void Content_Resized(object sender, System.EventArgs e)
+        {
+            Height = System.Windows.Application.Current.Host.Content.ActualHeight -125;
+            Width = System.Windows.Application.Current.Host.Content.ActualWidth - 255;
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using PelsaFen.Analysis.Common;
+using Divelements.SilverlightTools.Diagnostics;
+using PelsaFen.Analysis.Shell.ViewModels;
+
+namespace PelsaFen.Analysis.Shell.Views
+{
+    public partial class StageView : UserControl
+    {
+        public StageView()
+        {
+            InitializeComponent();
+            // Sizing happens on Loaded so the host dimensions are available.
+            this.Loaded += new RoutedEventHandler(MainPage_Loaded);
+        }
+
+        private void MainPage_Loaded(object sender, RoutedEventArgs e)
+        {
+            // Reserves 125 px vertically and 255 px horizontally for shell chrome; the same
+            // margins are used in the other views.
+            this.Height = Application.Current.Host.Content.ActualHeight - 125;
+            this.Width = Application.Current.Host.Content.ActualWidth - 255;
+            // Keeps the view sized to the host after browser resizes; the handler is never
+            // removed.
+            Application.Current.Host.Content.Resized += new EventHandler(Content_Resized);
+        }
+
+        private void Content_Resized(object sender, EventArgs e)
+        {
+            this.Height = Application.Current.Host.Content.ActualHeight - 125;
+            this.Width = Application.Current.Host.Content.ActualWidth - 255;
+        }
+    }
+}
