@@ -35,13 +35,13 @@ namespace PelsaFen.Analysis.Common
             {
                 // Role 2 is the next button: hidden on the last tab. With total 3, index 2
                 // collapses it.
-                if (tabIndex == 0)
-                {
-                    return Visibility.Visible;
-                }
-                else if (tabIndex == total - 1)
+                if (tabIndex == total - 1)
                 {
                     return Visibility.Collapsed;
+                }
+                else if (tabIndex == 0)
+                {
+                    return Visibility.Visible;
                 }
             }
 
