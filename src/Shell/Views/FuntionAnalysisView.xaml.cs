@@ -52,6 +52,21 @@ namespace PelsaFen.Analysis.Shell.Views
             string connectorType = (sender as Button).Tag.ToString();
             fuviewModel.Connector_Click(diagramView, DiagramModel, connectorType);
         }
+        private void Previous_Click(object sender, RoutedEventArgs e)
+        {
+            FuntionAnalysisViewModel fuviewModel = this.DataContext as FuntionAnalysisViewModel;
+            fuviewModel.GoBack(sender, e);
+        }
+        private void Next_Click(object sender, RoutedEventArgs e)
+        {
+            FuntionAnalysisViewModel fuviewModel = this.DataContext as FuntionAnalysisViewModel;
+            fuviewModel.GoNext(sender, e);
+        }
+        private void TabStage_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            FuntionAnalysisViewModel fuviewModel = this.DataContext as FuntionAnalysisViewModel;
+            fuviewModel.TabSelectChanged(sender, e);
+        }
 
         private void Button_MouseEnter(object sender, System.Windows.Input.MouseEventArgs e)
         {

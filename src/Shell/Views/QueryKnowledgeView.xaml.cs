@@ -31,5 +31,20 @@ namespace PelsaFen.Analysis.Shell.Views
             Height = System.Windows.Application.Current.Host.Content.ActualHeight - 125;
             Width = System.Windows.Application.Current.Host.Content.ActualWidth - 255;
         }
+        private void Previous_Click(object sender, RoutedEventArgs e)
+        {
+            QueryKnowledgeViewModel viewModel = this.DataContext as QueryKnowledgeViewModel;
+            viewModel.GoBack(sender, e);
+        }
+        private void Next_Click(object sender, RoutedEventArgs e)
+        {
+            QueryKnowledgeViewModel viewModel = this.DataContext as QueryKnowledgeViewModel;
+            viewModel.GoNext(sender, e);
+        }
+        private void TabStage_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            QueryKnowledgeViewModel viewModel = this.DataContext as QueryKnowledgeViewModel;
+            viewModel.TabSelectChanged(sender, e);
+        }
     }
 }

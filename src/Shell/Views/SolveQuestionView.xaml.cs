@@ -3,6 +3,7 @@ namespace PelsaFen.Analysis.Shell.Views
     using TouchShell.Base;
     using System.Windows.Controls;
     using System.Windows;
+    using PelsaFen.Analysis.Shell.ViewModels;
 
     public partial class SolveQuestionView : UserControl
     {
@@ -23,6 +24,9 @@ namespace PelsaFen.Analysis.Shell.Views
              
             // Subscribing here means each Loaded event adds another Resized handler.
             System.Windows.Application.Current.Host.Content.Resized += new System.EventHandler(Content_Resized);
+
+            SolveQuestionViewModel viewModel = this.DataContext as SolveQuestionViewModel;
+            viewModel.Loading();
         }
 
         /// <summary>
@@ -32,6 +36,26 @@ namespace PelsaFen.Analysis.Shell.Views
         {
             Height = System.Windows.Application.Current.Host.Content.ActualHeight -125;
             Width = System.Windows.Application.Current.Host.Content.ActualWidth - 255;
+        }
+        private void Previous_Click(object sender, RoutedEventArgs e)
+        {
+            SolveQuestionViewModel viewModel = this.DataContext as SolveQuestionViewModel;
+            viewModel.GoBack(sender, e);
+        }
+        private void Next_Click(object sender, RoutedEventArgs e)
+        {
+            SolveQuestionViewModel viewModel = this.DataContext as SolveQuestionViewModel;
+            viewModel.GoNext(sender, e);
+        }
+        private void TabStage_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            SolveQuestionViewModel viewModel = this.DataContext as SolveQuestionViewModel;
+            viewModel.TabSelectChanged(sender, e);
+        }
+        private void CheckALLdesign_list_Click(object sender, RoutedEventArgs e)
+        {
+            SolveQuestionViewModel viewModel = this.DataContext as SolveQuestionViewModel;
+            viewModel.CheckALLdesign_list(sender, e);
         }
     }
 }

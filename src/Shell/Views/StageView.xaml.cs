@@ -27,12 +27,30 @@ namespace PelsaFen.Analysis.Shell.Views
             // Keeps the view sized to the host after browser resizes; the handler is never
             // removed.
             Application.Current.Host.Content.Resized += new EventHandler(Content_Resized);
+
+            StageViewModel viewModel = this.DataContext as StageViewModel;
+            viewModel.Loading();
         }
 
         private void Content_Resized(object sender, EventArgs e)
         {
             this.Height = Application.Current.Host.Content.ActualHeight - 125;
             this.Width = Application.Current.Host.Content.ActualWidth - 255;
+        }
+        private void CheckALLfunction_list_Click(object sender, RoutedEventArgs e)
+        {
+            StageViewModel viewModel = this.DataContext as StageViewModel;
+            viewModel.CheckALLfunction_list(sender, e);
+        }
+        private void CheckALLkeyfactors_list_Click(object sender, RoutedEventArgs e)
+        {
+            StageViewModel viewModel = this.DataContext as StageViewModel;
+            viewModel.CheckALLkeyfactors_list(sender, e);
+        }
+        private void CheckALLdesign_list_Click(object sender, RoutedEventArgs e)
+        {
+            StageViewModel viewModel = this.DataContext as StageViewModel;
+            viewModel.CheckALLdesign_list(sender, e);
         }
     }
 }
