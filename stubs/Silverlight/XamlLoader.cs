@@ -4,6 +4,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Data;
@@ -25,7 +26,7 @@ namespace System.Windows
         {
             string[] parts = resourceLocator.OriginalString.TrimStart('/').Split(new[] { ";component/" }, StringSplitOptions.None);
             XElement root;
-            using (IO.Stream stream = Reflection.Assembly.Load(parts[0]).GetManifestResourceStream(parts[1]))
+            using (Stream stream = Assembly.Load(parts[0]).GetManifestResourceStream(parts[1]))
             {
                 root = XElement.Load(stream);
             }
