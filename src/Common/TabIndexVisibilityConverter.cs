@@ -60,9 +60,9 @@ namespace PelsaFen.Analysis.Common
 
             else
             {
-                // Other roles, and role 1 or 2 indices not matched above, return true rather than
-                // a Visibility value.
-                return true;
+                // Other roles, and role 1 or 2 indices not matched above (such as Next on a middle
+                // tab), are shown.
+                return Visibility.Visible;
             }
 
         }

@@ -89,6 +89,8 @@ namespace System.Windows
 
         public event RoutedEventHandler Loaded;
 
+        public event RoutedEventHandler Unloaded;
+
         /// <summary>Inherited from the parents until set here; setting it applies the bindings below again.</summary>
         public object DataContext
         {
@@ -137,6 +139,9 @@ namespace System.Windows
 
         // The shell shows the element.
         public void OnLoaded() { Application.Raise(() => Loaded?.Invoke(this, new RoutedEventArgs())); }
+
+        // The shell takes the element out of the tree.
+        public void OnUnloaded() { Application.Raise(() => Unloaded?.Invoke(this, new RoutedEventArgs())); }
     }
 
     public class Application

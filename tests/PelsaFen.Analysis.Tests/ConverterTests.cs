@@ -23,9 +23,9 @@ namespace PelsaFen.Analysis.Tests
             Assert.Equal(Visibility.Collapsed, Convert(0, "1-3"));
             Assert.Equal(Visibility.Visible, Convert(1, "1-3"));
             Assert.Equal(Visibility.Visible, Convert(2, "1-3"));
-            // Next: hidden on the last tab only; a middle tab gives true, which leaves the default Visible.
+            // Next: hidden on the last tab only.
             Assert.Equal(Visibility.Visible, Convert(0, "2-3"));
-            Assert.Equal(true, Convert(1, "2-3"));
+            Assert.Equal(Visibility.Visible, Convert(1, "2-3"));
             Assert.Equal(Visibility.Collapsed, Convert(2, "2-3"));
             // Save: shown on the last tab only.
             Assert.Equal(Visibility.Collapsed, Convert(0, "3-3"));

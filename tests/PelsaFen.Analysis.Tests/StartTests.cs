@@ -26,6 +26,17 @@ namespace PelsaFen.Analysis.Tests
             app.Host.Content.ActualHeight = 768;
             app.Host.Content.OnResized();
             Assert.All(views.Values, view => Assert.Equal((769.0, 643.0), (view.Width, view.Height)));
+
+            // A view taken out of the tree stops following the host, and follows it again once loaded again.
+            Assert.All(views.Values, view => view.OnUnloaded());
+            app.Host.Content.ActualWidth = 1280;
+            app.Host.Content.OnResized();
+            Assert.All(views.Values, view => Assert.Equal((769.0, 643.0), (view.Width, view.Height)));
+            Assert.All(views.Values, view => view.OnLoaded());
+            Assert.All(views.Values, view => Assert.Equal((1025.0, 643.0), (view.Width, view.Height)));
+            app.Host.Content.ActualHeight = 900;
+            app.Host.Content.OnResized();
+            Assert.All(views.Values, view => Assert.Equal((1025.0, 775.0), (view.Width, view.Height)));
         }
     }
 }

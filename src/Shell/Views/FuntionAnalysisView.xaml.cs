@@ -18,6 +18,7 @@ namespace PelsaFen.Analysis.Shell.Views
             InitializeComponent();
             // Size is taken from the host once loaded and again on each resize.
             this.Loaded += new RoutedEventHandler(MainPage_Loaded);
+            this.Unloaded += new RoutedEventHandler(MainPage_Unloaded);
         }
 
         private void MainPage_Loaded(object sender, RoutedEventArgs e)
@@ -27,6 +28,11 @@ namespace PelsaFen.Analysis.Shell.Views
             this.Height = Application.Current.Host.Content.ActualHeight - 125;
             this.Width = Application.Current.Host.Content.ActualWidth - 255;
             Application.Current.Host.Content.Resized += new EventHandler(Content_Resized);
+        }
+
+        private void MainPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Application.Current.Host.Content.Resized -= new EventHandler(Content_Resized);
         }
 
         private void Content_Resized(object sender, EventArgs e)

@@ -10,6 +10,7 @@ namespace PelsaFen.Analysis.Shell.Views
         {
             this.InitializeComponent();
             this.Loaded += new RoutedEventHandler(this.MainPage_Loaded);
+            this.Unloaded += new RoutedEventHandler(this.MainPage_Unloaded);
         }
         /// <summary>
         /// The host area less 125 px high and 255 px wide. For example, 900×1280 gives 775×1025.
@@ -19,8 +20,13 @@ namespace PelsaFen.Analysis.Shell.Views
             Height = System.Windows.Application.Current.Host.Content.ActualHeight - 125;
             Width = System.Windows.Application.Current.Host.Content.ActualWidth - 255;
              
-            // Each Loaded event adds another Resized handler.
+            // Each Loaded event adds the Resized handler, and Unloaded removes it.
             System.Windows.Application.Current.Host.Content.Resized += new System.EventHandler(Content_Resized);
+        }
+
+        private void MainPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            System.Windows.Application.Current.Host.Content.Resized -= new System.EventHandler(Content_Resized);
         }
 
         /// <summary>

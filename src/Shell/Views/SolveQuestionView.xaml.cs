@@ -11,6 +11,7 @@ namespace PelsaFen.Analysis.Shell.Views
         {
             this.InitializeComponent();
             this.Loaded += new RoutedEventHandler(this.MainPage_Loaded);
+            this.Unloaded += new RoutedEventHandler(this.MainPage_Unloaded);
         }
 
         /// <summary>
@@ -22,11 +23,16 @@ namespace PelsaFen.Analysis.Shell.Views
             Height = System.Windows.Application.Current.Host.Content.ActualHeight - 125;
             Width = System.Windows.Application.Current.Host.Content.ActualWidth - 255;
              
-            // Subscribing here means each Loaded event adds another Resized handler.
+            // Each Loaded event adds the Resized handler, and Unloaded removes it.
             System.Windows.Application.Current.Host.Content.Resized += new System.EventHandler(Content_Resized);
 
             SolveQuestionViewModel viewModel = this.DataContext as SolveQuestionViewModel;
             viewModel.Loading();
+        }
+
+        private void MainPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            System.Windows.Application.Current.Host.Content.Resized -= new System.EventHandler(Content_Resized);
         }
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace PelsaFen.Analysis.Shell.Views
             InitializeComponent();
             // Sizing happens on Loaded so the host dimensions are available.
             this.Loaded += new RoutedEventHandler(MainPage_Loaded);
+            this.Unloaded += new RoutedEventHandler(MainPage_Unloaded);
         }
 
         private void MainPage_Loaded(object sender, RoutedEventArgs e)
@@ -24,12 +25,16 @@ namespace PelsaFen.Analysis.Shell.Views
             // margins are used in the other views.
             this.Height = Application.Current.Host.Content.ActualHeight - 125;
             this.Width = Application.Current.Host.Content.ActualWidth - 255;
-            // Keeps the view sized to the host after browser resizes; the handler is never
-            // removed.
+            // Keeps the view sized to the host after browser resizes, until the view is unloaded.
             Application.Current.Host.Content.Resized += new EventHandler(Content_Resized);
 
             StageViewModel viewModel = this.DataContext as StageViewModel;
             viewModel.Loading();
+        }
+
+        private void MainPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Application.Current.Host.Content.Resized -= new EventHandler(Content_Resized);
         }
 
         private void Content_Resized(object sender, EventArgs e)

@@ -14,6 +14,7 @@ namespace PelsaFen.Analysis.Shell.Views
             // Sizing waits for Loaded because the host content size is read relative to the
             // running plugin.
             this.Loaded += new RoutedEventHandler(MainPage_Loaded);
+            this.Unloaded += new RoutedEventHandler(MainPage_Unloaded);
         }
 
         private void MainPage_Loaded(object sender, RoutedEventArgs e)
@@ -22,9 +23,13 @@ namespace PelsaFen.Analysis.Shell.Views
             // host gives 769x643.
             this.Height = Application.Current.Host.Content.ActualHeight - 125;
             this.Width = Application.Current.Host.Content.ActualWidth - 255;
-            // Subscribes on every Loaded event, so loading the view again adds another resize
-            // handler.
+            // Subscribes on every Loaded event; Unloaded removes the handler again.
             Application.Current.Host.Content.Resized += new EventHandler(Content_Resized);
+        }
+
+        private void MainPage_Unloaded(object sender, RoutedEventArgs e)
+        {
+            Application.Current.Host.Content.Resized -= new EventHandler(Content_Resized);
         }
 
         private void Content_Resized(object sender, EventArgs e)
