@@ -46,7 +46,7 @@ namespace PelsaFen.Analysis.Shell.ViewModels
         {
             // Moving back from the first tab yields -1; the TabControl is then given that index.
             TabIndex -= 1;
-            (((SolveQuestionView)(this.GetView() as SolveQuestionView)).FindName("TabStage") as TabControl).SelectedIndex = TabIndex;
+            ((this.GetView() as SolveQuestionView).FindName("TabStage") as TabControl).SelectedIndex = TabIndex;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace PelsaFen.Analysis.Shell.ViewModels
         public void GoNext(object sender, RoutedEventArgs e)
         {
             TabIndex += 1;
-            (((SolveQuestionView)(this.GetView() as SolveQuestionView)).FindName("TabStage") as TabControl).SelectedIndex = TabIndex;
+            ((this.GetView() as SolveQuestionView).FindName("TabStage") as TabControl).SelectedIndex = TabIndex;
         }
 
         /// <summary>

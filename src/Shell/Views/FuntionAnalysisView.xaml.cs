@@ -82,14 +82,14 @@ namespace PelsaFen.Analysis.Shell.Views
             BitmapImage bit = new BitmapImage(new Uri("../../images/choose_mouse_move.png", UriKind.Relative));
             ImageBrush b = new ImageBrush();
             b.ImageSource = bit;
-            (bt.FindChild<StackPanel>() as StackPanel).Background = b;
+            bt.FindChild<StackPanel>().Background = b;
         }
 
         private void Button_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
             // Transparent restores the look from before the hover.
             Button bt = sender as Button;
-            (bt.FindChild<StackPanel>() as StackPanel).Background = new SolidColorBrush(Colors.Transparent);
+            bt.FindChild<StackPanel>().Background = new SolidColorBrush(Colors.Transparent);
         }
     }
 }
