@@ -141,7 +141,7 @@ namespace PelsaFen.Analysis.Shell.ViewModels
             // A new Random per click; the offsets fall in 120 to 179, so repeated nodes land near
             // each other rather than exactly on top.
             Random random = new Random();
-            Node node = addNode(string.Empty, random.Next(120, 180), random.Next(120, 180), string.Empty, Shapes.Rectangle, 0, 130, 80,"SubtleEffectOrangeStyle");
+            addNode(string.Empty, random.Next(120, 180), random.Next(120, 180), string.Empty, Shapes.Rectangle, 0, 130, 80,"SubtleEffectOrangeStyle");
             #endregion
         }
 
