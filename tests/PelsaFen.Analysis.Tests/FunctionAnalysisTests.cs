@@ -29,7 +29,7 @@ namespace PelsaFen.Analysis.Tests
             }
             Assert.Equal(
                 new[] { Color.FromArgb(255, 182, 215, 79), Color.FromArgb(255, 119, 192, 237), Color.FromArgb(255, 248, 182, 77) },
-                model.Nodes.Select(node => ColorOf(((ComponentControl)node.Content).Find<Border>("broderType").BorderBrush)));
+                model.Nodes.Select(node => ColorOf(((ComponentControl)node.Content).Find<Border>("borderType").BorderBrush)));
             Assert.All(model.Nodes, node => Assert.True(node.OffsetX >= 120 && node.OffsetX < 180 && node.OffsetY >= 120 && node.OffsetY < 180));
 
             selection.Add(model.Nodes[1]);

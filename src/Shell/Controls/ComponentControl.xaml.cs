@@ -44,13 +44,13 @@ namespace PelsaFen.Analysis.Shell.Controls
             switch (ComponentType)
             {
                 case "1":
-                    broderType.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 182, 215, 79));
+                    borderType.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 182, 215, 79));
                     break;
                 case "2":
-                    broderType.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 119, 192, 237));
+                    borderType.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 119, 192, 237));
                     break;
                 case "3":
-                    broderType.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 248, 182, 77));
+                    borderType.BorderBrush = new SolidColorBrush(Color.FromArgb(255, 248, 182, 77));
                     break;
             }
         }

@@ -133,7 +133,7 @@ namespace PelsaFen.Analysis.Shell.ViewModels
         /// Each click adds one node; componentType is stored first because addNode reads it from
         /// the field to build the node content.
         /// </summary>
-        public void Compoent_Click(DiagramModel diagramModel, string componentType)
+        public void Component_Click(DiagramModel diagramModel, string componentType)
         {
             #region Code：生成Node
             _diagramModel = diagramModel;

@@ -49,7 +49,7 @@ namespace PelsaFen.Analysis.Shell.Views
             // The button's Tag carries the component type and must be set, or ToString throws.
             string componentType = (sender as Button).Tag.ToString();             
             // Passes the XAML-named DiagramModel so the view model can add nodes to it.
-            fuviewModel.Compoent_Click(DiagramModel,componentType);
+            fuviewModel.Component_Click(DiagramModel,componentType);
         }
         private void Connector_Click(object sender, RoutedEventArgs e)
         {
